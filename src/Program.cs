@@ -188,7 +188,7 @@ namespace EleActivation
                 }
             }
 
-            RegistryKey rkEle = rkcu.CreateSubKey(@"Software\FenraVan\CADnorm\Archi");
+            RegistryKey rkEle = rkcu.CreateSubKey(@"Software\FenraVan\CADnorm\Ele");
             // The stored request is reused while it is valid. A new one would no longer match an
             // activation code computed for the old request.
             Request = (string)rkEle.GetValue(@"Request");
