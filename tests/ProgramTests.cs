@@ -36,10 +36,10 @@ namespace EleActivation.Tests
         [Fact]
         public void WithoutLicenceTheDialogShowsSerialAndRequestAndAnnulerReportsCancelToTheCaller()
         {
-            Run run = Start(Cancel);
+            Start(Cancel);
             Assert.Null(ProgramKey().GetValue("EleCode"));
 
-            run = Start(Cancel, "Ele", "7");
+            Run run = Start(Cancel, "Ele", "7");
             Assert.All(run.SerialGroups.Concat(run.RequestGroups), group => Assert.Matches("^[0-9A-F]{4}$", group));
             Assert.Equal(-1, ProgramKey().GetValue("EleCode"));
             Assert.Empty(run.Messages);
@@ -71,7 +71,7 @@ namespace EleActivation.Tests
                 Clipboard.SetText("code collé");
                 Click(form, "cmdDef");
                 pasted = form.Controls.Find("txtDef1", true)[0].Text;
-                Click(form, "cmdCancel");
+                Cancel(form);
             });
 
             Assert.Equal(16, serialCopied.Length);
