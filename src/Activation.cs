@@ -8,17 +8,17 @@ namespace EleActivation
         public Activation()
         {
             InitializeComponent();
-            string[] array = Split(Program.Request);
-            string[] array2 = Split(Program.Serial);
+            string[] requestGroups = Split(Program.Request);
+            string[] serialGroups = Split(Program.Serial);
             
-            txtReq1.Text = array[0];
-            txtReq2.Text = array[1];
-            txtReq3.Text = array[2];
-            txtReq4.Text = array[3];
-            txtSerial1.Text = array2[0];
-            txtSerial2.Text = array2[1];
-            txtSerial3.Text = array2[2];
-            txtSerial4.Text = array2[3];
+            txtReq1.Text = requestGroups[0];
+            txtReq2.Text = requestGroups[1];
+            txtReq3.Text = requestGroups[2];
+            txtReq4.Text = requestGroups[3];
+            txtSerial1.Text = serialGroups[0];
+            txtSerial2.Text = serialGroups[1];
+            txtSerial3.Text = serialGroups[2];
+            txtSerial4.Text = serialGroups[3];
         }
 
         /// <summary>
