@@ -27,10 +27,10 @@ namespace EleActivation
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            RegistryKey rkA = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders");
+            RegistryKey rkShellFolders = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders");
             // License.xml is kept under the machine-wide common application data folder, so all
             // users share it.
-            dirname = $@"{rkA.GetValue("Common AppData")}\CADnorm";
+            dirname = $@"{rkShellFolders.GetValue("Common AppData")}\CADnorm";
             
             // GetCodes must run first, because Control compares the activCode and Request it
             // loads. It returns true only when License.xml holds an activation code and a valid
